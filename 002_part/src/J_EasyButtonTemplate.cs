@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class J_EasyButtonTemplate : MonoBehaviour {
+	/// <summary>
+	/// Unity never calls Main on its own; it runs only when invoked.
+	/// </summary>
+	public void Main () {
+		
+		
+	}
+}
