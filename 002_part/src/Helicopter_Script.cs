@@ -10,6 +10,13 @@ public partial class Helicopter_Script : MonoBehaviour {
 	public float sideways_Rotor_Torque_Multiplier = 0.5f;
 	public static bool main_Rotor_Active = true;
 	public static bool tail_Rotor_Active = true;
+	public GameObject main_Rotor_GameObject;
+	public GameObject tail_Rotor_GameObject;
+	public float rotor_Velocity = 0.0f;
+	public float tail_Rotor_Velocity = 0.0f;
+	public float rotor_Rotation = 0.0f;
+	public float tail_Rotor_Rotation = 0.0f;
+	public bool offAll;
 	
 	public void Start () {
 	    offAll = false;

@@ -2,6 +2,10 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Helicopter_Weapon_Script : MonoBehaviour {
+	public GameObject gun_Emitter_Object;
+	public float weapon_Fire_Delay = 0.0f;
+	public float weapon_Fire_Timer = 0.0f;
+	public GameObject bullet_Impact_Prefab;
 
 	public void Update () {
 	    

@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class bord : MonoBehaviour {
+	public Camera cam;
+	public int type;
 	public void Start () {
 	cam = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 // Type 1 pins to the bottom-left screen corner, type 2 to bottom-right, 8 units out.
