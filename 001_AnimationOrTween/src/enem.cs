@@ -32,7 +32,7 @@ public Transform Target;
 				Time.timeScale=1;
 				AudioListener.volume=1f;
 
-		if(this.transform.tag == "Enemy")
+		if(this.transform.tag == "enemy")
 				{
 				GetComponent<Animation>().Play("AimIdle");
 				}
@@ -61,7 +61,7 @@ levels=Application.loadedLevel;
 						{
 				transform.LookAt(Target);
 				
-				if(this.transform.tag == "Enemy")
+				if(this.transform.tag == "enemy")
 								{
 								GetComponent<Animation>().Play("ShotFire");
 								}

@@ -71,8 +71,8 @@ public class switchCamera : MonoBehaviour
 
         }
 
-        // Scene to load is built from the level number, e.g. LevelNo 3 gives "LevelTest3".
-        PlayerPrefs.SetString("level", "LevelTest" + PlayerPrefs.GetInt("LevelNo").ToString());
+        // Scene to load is built from the level number, e.g. LevelNo 3 gives "Level3".
+        PlayerPrefs.SetString("level", "Level" + PlayerPrefs.GetInt("LevelNo").ToString());
     }
 
     #region for exit to the game
