@@ -64,12 +64,11 @@ public partial class Helicopter_Script : MonoBehaviour {
 		GetComponent<AudioSource>().pitch = rotor_Velocity;
 		
 		if(main_Rotor_Active == yes) {
-			
-			
+			main_Rotor_GameObject.transform.rotation = transform.rotation * Quaternion.Euler(0 , rotor_Rotation , 0);
 		}
 		
 		if(tail_Rotor_Active == yes) {
-		
+			tail_Rotor_GameObject.transform.rotation = transform.rotation * Quaternion.Euler(tail_Rotor_Rotation , 0 , 0);
 		}
 		
 		rotor_Rotation += max_Rotor_Velocity * rotor_Velocity * Time.deltaTime;
