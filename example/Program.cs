@@ -408,7 +408,7 @@ public static class Program
 	/// </summary>
 	static void Helicopter()
 	{
-		Box("Ground", 0, -0.5f, 0, 400, 1, 400);
+		Box("Ground", 0, -0.5f, 0, 4000, 1, 4000);
 		GameObject heli = Box("Helicopter", 0, 1.5f, 0, 4, 3, 10);
 		Rigidbody body = heli.AddComponent<Rigidbody>();
 		body.mass = 100;
@@ -419,7 +419,7 @@ public static class Program
 		flight.tail_Rotor_GameObject = Make("TailRotor", 0.5f, 1, -5, heli);
 		Helicopter_Weapon_Script weapon = heli.AddComponent<Helicopter_Weapon_Script>();
 		weapon.gun_Emitter_Object = Make("GunEmitter", 0, -1, 5.5f, heli);
-		weapon.gun_Emitter_Object.transform.rotation = Quaternion.Euler(30, 0, 0);
+		weapon.gun_Emitter_Object.transform.rotation = Quaternion.Euler(45, 0, 0);
 		weapon.gun_Emitter_Object.AddComponent<AudioSource>();
 		weapon.gun_Emitter_Object.AddComponent<ParticleEmitter>();
 		weapon.bullet_Impact_Prefab = Prefab("Impact");
