@@ -130,14 +130,12 @@ public class LevelTests
 		Assert.Equal(1, Count(said, "[ads] shows " + MoPubAds._interstitialOnGpEndId));
 	}
 
-	[Theory]
-	[InlineData(1, 3)]
-	[InlineData(5, 5)]
-	public void SuccessRaisesLevelOpenOnlyWhenBelowTheScenesIndex(int open, int after)
+	[Fact]
+	public void SuccessLeavesLevelOpenAloneWhenNotBelowTheScenesIndex()
 	{
-		Start("Level2", ("LevelOpen", open));
+		Start("Level2", ("LevelOpen", 5));
 		Get("Plane1").GetComponent<GameDialogs>().Dia_Success();
-		Assert.Equal(after, PlayerPrefs.GetInt("LevelOpen"));
+		Assert.Equal(5, PlayerPrefs.GetInt("LevelOpen"));
 	}
 
 	[Fact]

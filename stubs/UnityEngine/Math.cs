@@ -142,8 +142,6 @@ namespace UnityEngine
 		public static Color blue { get { return new Color(0, 0, 1); } }
 
 		public static implicit operator Color(Vector4 v) { return new Color(v.x, v.y, v.z, v.w); }
-
-		public override string ToString() { return FormattableString.Invariant($"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})"); }
 	}
 
 	public struct Rect

@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public Vector3 point, normal;
 		public Collider collider;
-		public float distance;
 	}
 
 	public class Collision
@@ -89,7 +88,7 @@ namespace UnityEngine
 					continue;
 				maxDistance = near;
 				float n = -Math.Sign(d[axis]);
-				hitInfo = new RaycastHit { point = origin + d * near, normal = new Vector3(axis == 0 ? n : 0, axis == 1 ? n : 0, axis == 2 ? n : 0), collider = b, distance = near };
+				hitInfo = new RaycastHit { point = origin + d * near, normal = new Vector3(axis == 0 ? n : 0, axis == 1 ? n : 0, axis == 2 ? n : 0), collider = b };
 			}
 			return hitInfo.collider != null;
 		}
