@@ -107,9 +107,12 @@ public class LevelTests
 		Do("wait 12");
 		Assert.False(Shown("Life5"));
 		Assert.True(Shown("Life4"));
+		PlayerPrefs.SetInt("TotalCash", 500);
+		PlayerPrefs.SetInt("LevelCash", 50);
 		Do("wait 80");
 		Assert.True(Shown("Failed"));
 		Assert.False(Shown("Life1"));
+		Assert.Equal(450, PlayerPrefs.GetInt("TotalCash"));
 	}
 
 	[Fact]

@@ -79,8 +79,13 @@ levels=Application.loadedLevel;
 								
 								
 								
-					// Starting by name begins a new coroutine instance on each call.
+					// Starting by name begins a new coroutine instance on each call, so abc lets each
+					// enemy start its countdown once.
+					if(!abc)
+					{
+					abc=true;
 					StartCoroutine("lifeCounter");
+					}
 						}
 
 				}else
@@ -137,11 +142,8 @@ if(jalnotraLife[0])
 		
 
 
-				// At lifeCount 0 the level fails and time stops.
-				if(lifeCount>0)
-				{
-						lifeCount-=1;
-				}else
+				// With the last icon gone the level fails, once for all enemies, and time stops.
+				if(GlobalScript.showDialog)
 				{
 				GameObject.FindWithTag("Plane").GetComponent<GameDialogs>().Dia_Failed();
 				Debug.Log("gameover");
