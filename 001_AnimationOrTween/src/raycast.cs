@@ -33,7 +33,7 @@ public class raycast : MonoBehaviour
             if(attack.att==true)
             {
                 // Spawns an impact on every hit surface while attacking, whatever its tag.
-                Instantiate(bullet_Impact_Prefab, hit.point, Quaternion.LookRotation(hit.point));
+                Instantiate(bullet_Impact_Prefab, hit.point, Quaternion.LookRotation(hit.normal));
             }
 
             if (hit.collider.tag == "enemy")
