@@ -68,7 +68,7 @@ public TextMesh enemyCount;
 enemyCount.text="Targets: "+GlobalScript.DieEnemies.ToString()+"/"+GlobalScript.Enemies.ToString();
 
 		// Helicopter kills are not in DieEnemies, so they never move this count.
-		if(GlobalScript.Enemies == GlobalScript.DieEnemies)
+		if(GlobalScript.Enemies == GlobalScript.DieEnemies && !IsInvoking("Success"))
 		{
 		Debug.Log("Task Complete");
 		Invoke("Success",1f);
