@@ -141,17 +141,17 @@ public class GameDialogs : MonoBehaviour {
 		DisableVehControls (false);
 		MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
 	}
-	public void Dia_Paused(Boolean a){
-		if (a) {
+	public void Dia_Paused(Boolean show){
+		if (show) {
 			MoPubAds.showBanner();
 		} else {
 			MoPubAds.hideBanner();
 		}
 		Time.timeScale = 0f;
-		paused.SetActive(a);
+		paused.SetActive(show);
 		// The vehicle controls are hidden whenever the pause dialog is shown, and shown again when
 		// it is hidden.
-		DisableVehControls (!a);
+		DisableVehControls (!show);
 	}
 	public void Dia_GameOver(){
 		GlobalScript.showDialog = false;
@@ -177,8 +177,8 @@ public class GameDialogs : MonoBehaviour {
 		DisableVehControls (false);
 	}
 
-	public void DisableVehControls(Boolean a){
-		controls.SetActive (a);
+	public void DisableVehControls(Boolean active){
+		controls.SetActive (active);
 	}
 
 	public void Btn_Main(){

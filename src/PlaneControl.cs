@@ -47,11 +47,11 @@ float stright;
 		{
 
 			// Every AudioSource in the scene starts at 0.55 volume.
-			AudioSource[] tmp = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+			AudioSource[] allAudioSources = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 
-			foreach(AudioSource X in tmp)
+			foreach(AudioSource audioS in allAudioSources)
 			{
-			X.volume=.55f;
+			audioS.volume=.55f;
 			}
 
 		// cameraView 0 means the aiming view has not started, so both views and their controls
@@ -171,11 +171,11 @@ float stright;
 				GlobalScript.showDialog=false;
 				GlobalScript.shot=1;
 
-				AudioSource[] tmp = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+				AudioSource[] allAudioSources = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 
-				foreach(AudioSource X in tmp)
+				foreach(AudioSource audioS in allAudioSources)
 				{
-				X.volume=0f;
+				audioS.volume=0f;
 				}
 
 				GameObject.FindWithTag("Plane").GetComponent<GameDialogs>().Dia_Paused(true);

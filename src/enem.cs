@@ -20,7 +20,7 @@ public Transform Target;
 
 		int levels;
 
-		bool abc;
+		bool lifeCounterStarted;
 
 		public AudioClip levelfailSound;
 
@@ -79,11 +79,11 @@ levels=Application.loadedLevel;
 								
 								
 								
-					// Starting by name begins a new coroutine instance on each call, so abc lets each
-					// enemy start its countdown once.
-					if(!abc)
+					// Starting by name begins a new coroutine instance on each call, so
+					// lifeCounterStarted lets each enemy start its countdown once.
+					if(!lifeCounterStarted)
 					{
-					abc=true;
+					lifeCounterStarted=true;
 					StartCoroutine("lifeCounter");
 					}
 						}

@@ -11,7 +11,7 @@ public class switchCamera : MonoBehaviour
     
 
     public Text mission;
-    int l = 0;
+    int letterIndex = 0;
 
     string mission1 = "“4 gangsters have been spotted in your area \n Shoot them while standing on your police train”.";
 
@@ -105,18 +105,18 @@ public class switchCamera : MonoBehaviour
 
     /// <summary>
     /// Types one character every 0.1 s, playing the clip each time, by starting a fresh copy of
-    /// itself until l reaches the string length. All five missions share the counter l, so only one
-    /// may run per scene.
+    /// itself until letterIndex reaches the string length. All five missions share the counter
+    /// letterIndex, so only one may run per scene.
     /// </summary>
     IEnumerator missionOne()
     {
         yield return new WaitForSeconds(0.1f);
-        if (l < mission1.Length)
+        if (letterIndex < mission1.Length)
         {
-            mission.text = mission.text + mission1[l];
+            mission.text = mission.text + mission1[letterIndex];
             this.GetComponent<AudioSource>().PlayOneShot(clip);
 
-            l++;
+            letterIndex++;
 
             StartCoroutine("missionOne");
         }
@@ -125,12 +125,12 @@ public class switchCamera : MonoBehaviour
     IEnumerator missionTwo()
     {
         yield return new WaitForSeconds(0.1f);
-        if (l < mission2.Length)
+        if (letterIndex < mission2.Length)
         {
-            mission.text = mission.text + mission2[l];
+            mission.text = mission.text + mission2[letterIndex];
             this.GetComponent<AudioSource>().PlayOneShot(clip);
 
-            l++;
+            letterIndex++;
 
             StartCoroutine("missionTwo");
         }
@@ -139,11 +139,11 @@ public class switchCamera : MonoBehaviour
     IEnumerator missionThree()
     {
         yield return new WaitForSeconds(0.1f);
-        if (l < mission3.Length)
+        if (letterIndex < mission3.Length)
         {
-            mission.text = mission.text + mission3[l];
+            mission.text = mission.text + mission3[letterIndex];
             this.GetComponent<AudioSource>().PlayOneShot(clip);
-            l++;
+            letterIndex++;
 
             StartCoroutine("missionThree");
         }
@@ -152,12 +152,12 @@ public class switchCamera : MonoBehaviour
     IEnumerator missionFour()
     {
         yield return new WaitForSeconds(0.1f);
-        if (l < mission4.Length)
+        if (letterIndex < mission4.Length)
         {
-            mission.text = mission.text + mission4[l];
+            mission.text = mission.text + mission4[letterIndex];
             this.GetComponent<AudioSource>().PlayOneShot(clip);
 
-            l++;
+            letterIndex++;
 
             StartCoroutine("missionFour");
         }
@@ -166,12 +166,12 @@ public class switchCamera : MonoBehaviour
     IEnumerator missionFive()
     {
         yield return new WaitForSeconds(0.1f);
-        if (l < mission5.Length)
+        if (letterIndex < mission5.Length)
         {
-            mission.text = mission.text + mission5[l];
+            mission.text = mission.text + mission5[letterIndex];
             this.GetComponent<AudioSource>().PlayOneShot(clip);
 
-            l++;
+            letterIndex++;
 
             StartCoroutine("missionFive");
         }

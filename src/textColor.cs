@@ -8,7 +8,7 @@ public class textColor : MonoBehaviour
     /// Color converts implicitly from Vector4 as (r, g, b, a).
     /// </summary>
     Color red1 = new Vector4(1, 0, 0, 1);
-    Color blue1 = new Vector4(0.5f, 1, 0.5f, 1);
+    Color green1 = new Vector4(0.5f, 1, 0.5f, 1);
     // Use this for initialization
     void Start()
     {
@@ -26,7 +26,7 @@ public class textColor : MonoBehaviour
 
     void show()
     {
-        text.color = blue1;
+        text.color = green1;
         Invoke("show2",0.3f);
     }
 
