@@ -27,7 +27,6 @@ public partial class Helicopter_Script : MonoBehaviour {
 	}
 	
 	public void FixedUpdate () {
-		bool yes =true;
 		
         if(!offAll){
 		Vector3 total_Torque = Vector3.zero;
@@ -35,7 +34,7 @@ public partial class Helicopter_Script : MonoBehaviour {
 		// The fixed 1 on y adds main-rotor yaw torque that the tail rotor offsets.
 		Vector3 rotor_Torque_Vector = new Vector3(Input.GetAxis("Vertical") * forward_Rotor_Torque_Multiplier , 1.0f ,
         -Input.GetAxis("Horizontal") * sideways_Rotor_Torque_Multiplier);
-		if(main_Rotor_Active == yes) {
+		if(main_Rotor_Active) {
 			
 			total_Torque += rotor_Torque_Vector * max_Rotor_Force * rotor_Velocity;
 			GetComponent<Rigidbody>().AddRelativeForce(Vector3.up * max_Rotor_Force * rotor_Velocity);		
@@ -49,7 +48,7 @@ public partial class Helicopter_Script : MonoBehaviour {
 			}
 		}
 		
-		if(tail_Rotor_Active == yes)
+		if(tail_Rotor_Active)
 			
 			total_Torque -= Vector3.up * max_tail_Rotor_Force * tail_Rotor_Velocity;
 		
@@ -59,15 +58,14 @@ public partial class Helicopter_Script : MonoBehaviour {
 	}
 	
 	public void Update () {
-		bool yes =true;
 		if(!offAll){
 		GetComponent<AudioSource>().pitch = rotor_Velocity;
 		
-		if(main_Rotor_Active == yes) {
+		if(main_Rotor_Active) {
 			main_Rotor_GameObject.transform.rotation = transform.rotation * Quaternion.Euler(0 , rotor_Rotation , 0);
 		}
 		
-		if(tail_Rotor_Active == yes) {
+		if(tail_Rotor_Active) {
 			tail_Rotor_GameObject.transform.rotation = transform.rotation * Quaternion.Euler(tail_Rotor_Rotation , 0 , 0);
 		}
 		

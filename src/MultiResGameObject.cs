@@ -15,13 +15,11 @@ public class MultiResGameObject:MonoBehaviour
         float t_nScreenHeight = Screen.height;
         //自身原始缩放比例
         float x0 = transform.localScale.x;
-        float y0 = transform.localScale.y;
 
         //缩放校正:  追求的是相对宽度不变
         float x = x0 * 480 / 800 * t_nScreenWidth / t_nScreenHeight;
         // With MultiresScale on, only x is replaced; y and z keep their scale. At 800x480, x
         // equals x0. At 1280x720, x is about x0 times 1.067.
-        float y = y0 * 800 / 480 * t_nScreenWidth / t_nScreenHeight;
         if (MultiresScale)//校正x的大小。越扁，贴图放的越大；越细，贴图放的越小。
         {
             this.transform.localScale = new Vector3(x, this.transform.localScale.y, this.transform.localScale.z);

@@ -17,8 +17,7 @@ public class PathShow:MonoBehaviour
             //将路径与路径连接起来
 			if (i > 1 && AllPaths [i] != transform)
 			{
-				int lastindex = i - 1;
-				Gizmos.DrawLine (AllPaths [lastindex].position, AllPaths [i].position);
+				Gizmos.DrawLine (AllPaths [i - 1].position, AllPaths [i].position);
 			}
 		}
 	}
